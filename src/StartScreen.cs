@@ -207,13 +207,13 @@ public class StartScreen : MonoBehaviour {
 			if (somBotao != null){
 				AudioSource.PlayClipAtPoint(somBotao, Camera.main.transform.position, 0.6f);
 			}
-			// Page starts are clamped to at most carta.Length - 11, so the ten cards drawn (start
+			// Page starts are clamped to at most carta.Length - 10, so the ten cards drawn (start
 			// to start + 9) stay inside the array. For example, with 41 cards the start stops at
-			// 30 and shows cards 30 to 39.
-			if (posicaoCartasPossiveisDezena + 10 <= AllCards.carta.Length - 11) {
+			// 31 and shows cards 31 to 40.
+			if (posicaoCartasPossiveisDezena + 10 <= AllCards.carta.Length - 10) {
 				posicaoCartasPossiveisDezena = posicaoCartasPossiveisDezena + 10;
 			} else {
-				posicaoCartasPossiveisDezena = AllCards.carta.Length - 11;
+				posicaoCartasPossiveisDezena = AllCards.carta.Length - 10;
 			}
 		}
 		
