@@ -10,11 +10,11 @@ public static class AllCards {
 	public static int[] currentDeck;
 
 	public static Carta[] carta = {
-		new Carta { image = new Texture2D(105, 170) { name = "Brasa" }, selfVermelho = 2, turnosRefreshMinimo = 1, turnosRefreshMaximo = 2, influenciaMaxima = 1 },
+		new Carta { image = new Texture2D(105, 170) { name = "Brasa" }, selfVermelho = 3, turnosRefreshMinimo = 1, turnosRefreshMaximo = 1, influenciaMaxima = 1 },
 		new Carta { image = new Texture2D(105, 170) { name = "Broto" }, selfVerde = 2, turnosRefreshMinimo = 1, turnosRefreshMaximo = 2, influenciaMaxima = 1 },
 		new Carta { image = new Texture2D(105, 170) { name = "Gota" }, selfAzul = 2, turnosRefreshMinimo = 1, turnosRefreshMaximo = 2, influenciaMaxima = 1 },
 		new Carta { image = new Texture2D(105, 170) { name = "Faisca" }, selfAmarelo = 2, turnosRefreshMinimo = 1, turnosRefreshMaximo = 2, influenciaMaxima = 1 },
-		new Carta { image = new Texture2D(105, 170) { name = "Fagulha" }, selfVermelho = 1, selfAmarelo = 1, turnosRefreshMinimo = 1, turnosRefreshMaximo = 1, influenciaMinima = 1, influenciaMaxima = 1 },
+		new Carta { image = new Texture2D(105, 170) { name = "Fagulha" }, selfVermelho = 1, selfAmarelo = 1, turnosRefreshMinimo = 1, turnosRefreshMaximo = 1, influenciaMinima = 2, influenciaMaxima = 2 },
 		new Carta { image = new Texture2D(105, 170) { name = "Orvalho" }, selfVerde = 1, selfAzul = 1, turnosRefreshMinimo = 1, turnosRefreshMaximo = 1, influenciaMinima = 1, influenciaMaxima = 1 },
 		new Carta { image = new Texture2D(105, 170) { name = "Chama" }, custaVermelho = 2, turnosRefreshMinimo = 2, turnosRefreshMaximo = 3, influenciaMinima = 2, influenciaMaxima = 3 },
 		new Carta { image = new Texture2D(105, 170) { name = "Raiz" }, custaVerde = 2, enemyVerde = -2, turnosRefreshMinimo = 2, turnosRefreshMaximo = 3, influenciaMinima = 1, influenciaMaxima = 2 },

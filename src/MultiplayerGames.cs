@@ -150,8 +150,8 @@ public class MultiplayerGames : MonoBehaviour
 
     void EscolhaOpcao()
     {
-        // Values 3, 5 and 8 (local server and local client) are only reached if menu is set to
-        // them elsewhere, since EscolhaLocalOnline always picks the online branch.
+        // Values 3, 5, 8 and 11 (local server and local client) follow the Local choice in
+        // EscolhaLocalOnline.
         switch (menu)
         {
             case 0: CapturaNome(); break;
@@ -242,21 +242,42 @@ public class MultiplayerGames : MonoBehaviour
 
     void EscolhaLocalOnline()
     {
-        // Always takes the online path, so the later OnServerInitialized registers with the master
-        // server.
-        serverLocal = false;
-        if (somBotao != null)
+        if (GUI.Button(new Rect(Screen.width / 2 - 170, Screen.height / 2 - 30, 150, 52), "Local", estiloBotaoNovo))
         {
-            AudioSource.PlayClipAtPoint(somBotao, Camera.main.transform.position, volumeSonsBotoes);
+            serverLocal = true;
+            if (somBotao != null)
+            {
+                AudioSource.PlayClipAtPoint(somBotao, Camera.main.transform.position, volumeSonsBotoes);
+            }
+
+            if (querSerServidor)
+            {
+                menu = 3;
+            }
+            else
+            {
+                menu = 5;
+            }
         }
 
-        if (querSerServidor)
+        // Only the online path makes the later OnServerInitialized register with the master
+        // server.
+        if (GUI.Button(new Rect(Screen.width / 2, Screen.height / 2 - 30, 150, 52), "Online", estiloBotaoNovo))
         {
-            menu = 4;
-        }
-        else
-        {
-            menu = 6;
+            serverLocal = false;
+            if (somBotao != null)
+            {
+                AudioSource.PlayClipAtPoint(somBotao, Camera.main.transform.position, volumeSonsBotoes);
+            }
+
+            if (querSerServidor)
+            {
+                menu = 4;
+            }
+            else
+            {
+                menu = 6;
+            }
         }
     }
 
@@ -276,7 +297,7 @@ public class MultiplayerGames : MonoBehaviour
     {
         GUI.Label(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 80, 400, 50), "Room Name:", estiloTextoNovo);
 
-        GUI.FocusControl("PegandoNomeSala");
+        GUI.SetNextControlName("PegandoNomeSala");
         nomeSalaServidor = GUI.TextField(new Rect(Screen.width / 2 - 75, Screen.height / 2 - 15, 150, 30), nomeSalaServidor);
         GUI.FocusControl("PegandoNomeSala");
 
