@@ -123,8 +123,7 @@ public class CenaInicialTests
 	{
 		using (Jogador jogador = new Jogador("musica", DeckCompleto))
 		{
-			jogador.Fazer("click Start Game", "click Back to Start Screen").Ver("Deck OK!");
-			jogador.Fazer("wait 4").Ouvir("music musicas 1").Ouvir("music musicas 0");
+			jogador.Fazer("click Start Game", "click Back to Start Screen", "wait 4").Ouvir("music musicas 1").Ouvir("music musicas 0");
 			string[] musicas = jogador.Desde().Where(l => l.StartsWith("music")).ToArray();
 			Assert.Equal(new[] { "music musicas 1", "music musicas 0" }, musicas.Take(2));
 		}

@@ -89,6 +89,13 @@ sealed class Jogador : IDisposable
 		return this;
 	}
 
+	/// <summary>Waits until the screen shows one of the texts, and gives it.</summary>
+	public string VerUm(params string[] textos)
+	{
+		Esperar(() => textos.Any(Tela().Contains), () => "screen without any of " + string.Join(", ", textos) + ":\n" + Tela());
+		return textos.First(Tela().Contains);
+	}
+
 	/// <summary>Waits until a line printed since the last commands is this one.</summary>
 	public Jogador Ouvir(string linha)
 	{
