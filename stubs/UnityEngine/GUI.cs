@@ -23,9 +23,15 @@ namespace UnityEngine
 			deslocamento = Vector2.zero;
 		}
 
+		/// <summary>The rect on the screen: inside a scroll view, moved by the view's offset.</summary>
+		static Rect NaTela(Rect r)
+		{
+			return new Rect(r.x + deslocamento.x, r.y + deslocamento.y, r.width, r.height);
+		}
+
 		static Rect Registrar(string tipo, string texto, Rect r)
 		{
-			r = new Rect(r.x + deslocamento.x, r.y + deslocamento.y, r.width, r.height);
+			r = NaTela(r);
 			itens.Add((tipo, texto ?? string.Empty, r));
 			return r;
 		}
@@ -68,8 +74,7 @@ namespace UnityEngine
 		{
 			string id = proximoNome ?? "#" + itens.Count;
 			proximoNome = null;
-			Rect r = new Rect(posicao.x + deslocamento.x, posicao.y + deslocamento.y, posicao.width, posicao.height);
-			if (Input.clique && r.Contains(Input.pontoGUI))
+			if (Input.clique && NaTela(posicao).Contains(Input.pontoGUI))
 			{
 				focado = id;
 			}
