@@ -59,9 +59,17 @@ namespace UnityEngine
 
 		public static void InitializeServer(int conexoesMaximas, int portaEscutada, bool usarNat)
 		{
+			TcpListener escuta = new TcpListener(IPAddress.Loopback, portaEscutada);
+			try
+			{
+				escuta.Start();
+			}
+			catch (SocketException)
+			{
+				Motor.Saida("server not started: port " + portaEscutada + " is taken");
+				return;
+			}
 			porta = portaEscutada;
-			TcpListener escuta = new TcpListener(IPAddress.Loopback, porta);
-			escuta.Start();
 			servidor = escuta;
 			Executar(() =>
 			{
