@@ -120,6 +120,8 @@ public class Duel : MonoBehaviour {
 		pontosTotaisInimigo = quantidadePontosPorPlayer;
 
 		estiloTextoNumeroTurnos = new GUIStyle();
+		estiloBotaoPassarTurnos = new GUIStyle();
+		estiloTextoNomes = new GUIStyle();
 		estiloSeuTurno = new GUIStyle ();
 		estiloTurnoInimigo = new GUIStyle ();
 

@@ -139,6 +139,7 @@ public class MultiplayerGames : MonoBehaviour
 
         if (GUI.Button(new Rect(Screen.width / 2 - 150, 20, 300, 60), "Back to Start Screen", estiloBotaoNovo))
         {
+            Network.Disconnect();
             Application.LoadLevel("Cena Inicial");
             if (somBotao != null)
             {
@@ -344,7 +345,12 @@ public class MultiplayerGames : MonoBehaviour
                     testeConexao = Network.TestConnection();
                     break;
 
-                // Any other status, including an undetermined result, counts as ready.
+                // The test takes several frames, so an undetermined result is polled again on the
+                // next one.
+                case ConnectionTesterStatus.Undetermined: testeConexao = Network.TestConnection();
+                    break;
+
+                // Any other status counts as ready.
                 default:
                     menu = 10;
                     break;
@@ -395,8 +401,8 @@ public class MultiplayerGames : MonoBehaviour
         GUI.Label(new Rect(Screen.width / 2 - 200, Screen.height / 2 - 200, 400, 50), "Rooms Found: " + MasterServer.PollHostList().Length, estiloTextoNovo);
 
         int tamanho = MasterServer.PollHostList().Length;
-        // Content height allows 90 px per room, more than the 40 to 50 px rows use, leaving room
-        // to scroll.
+        // Content height allows 90 px per room, more than the 50 px rows use, leaving room to
+        // scroll.
         float tamanhoScroll = tamanho * 90;
 
         scrollSalasEncontradas = GUI.BeginScrollView(new Rect(Screen.width / 2 - 100 - 20, Screen.height / 2 - 50 - 50, 200 + 30, 250), scrollSalasEncontradas, new Rect(0, 10, 120, tamanhoScroll));
@@ -408,7 +414,7 @@ public class MultiplayerGames : MonoBehaviour
 
             for (int i = 0; i < tamanho; i++)
             {
-                GUI.Label(new Rect(8, 10 + i * 40, 120, 50), data[i].gameName, estiloTextoNovo);
+                GUI.Label(new Rect(8, 10 + i * 50, 120, 50), data[i].gameName, estiloTextoNovo);
 
                 // A room counts as full at exactly 2 players, whatever limit the host set.
                 if (data[i].connectedPlayers == 2)

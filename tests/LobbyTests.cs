@@ -19,9 +19,9 @@ public class LobbyTests
 		return (servidor, outro);
 	}
 
-	static Jogador SalaOnline(string portasBloqueadas = "")
+	static Jogador SalaOnline(string portasBloqueadas = "", string sala = "Sala Um")
 	{
-		return NoLobby("host", portasBloqueadas).Fazer("click Done!", "click Server", "click Online", "type Sala Um", "click Create!").Ver("Waiting players...", "Server Name: Sala Um");
+		return NoLobby("host", portasBloqueadas).Fazer("click Done!", "click Server", "click Online", "type " + sala, "click Create!").Ver("Waiting players...", "Server Name: " + sala);
 	}
 
 	static Jogador Procurando(string nome)
@@ -48,6 +48,31 @@ public class LobbyTests
 		using (Jogador host = SalaOnline())
 		{
 			host.Fazer("click Restart").Ver("Enter your Name:");
+		}
+	}
+
+	[Fact]
+	public void VoltarAoInicioFechaOServidorETiraASalaDaLista()
+	{
+		using (Jogador host = SalaOnline())
+		{
+			host.Fazer("click Back to Start Screen").Ver("scene Cena Inicial");
+			using (Jogador cliente = NoLobby("cliente").Fazer("key Return", "click Client", "click Online").Ver("Rooms Found: 0"))
+			{
+				Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 25000));
+			}
+		}
+	}
+
+	[Fact]
+	public void CadaJoinFicaNaLinhaDoNomeDaSuaSala()
+	{
+		// The first host finds 25000 blocked and moves to 25100, which leaves 25000 to the second.
+		using (Jogador primeiro = SalaOnline("25000"))
+		using (Jogador segundo = SalaOnline("", "Sala Dois"))
+		using (Jogador cliente = NoLobby("cliente").Fazer("key Return", "click Client", "click Online"))
+		{
+			cliente.Ver("Rooms Found: 2", "\" 848 450 120 50", "button \"Join!\" 970 450", "\" 848 500 120 50", "button \"Join!\" 970 500");
 		}
 	}
 
