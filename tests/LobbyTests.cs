@@ -26,7 +26,7 @@ public class LobbyTests
 
 	static Jogador Procurando(string nome)
 	{
-		return NoLobby(nome).Fazer("key Return", "click Client", "click Online").Ver("Rooms Found: 1", "label \"Sala Um\"");
+		return NoLobby(nome).Fazer("key Return", "click Client", "click Online");
 	}
 
 	[Fact]
@@ -57,7 +57,7 @@ public class LobbyTests
 		using (Jogador host = SalaOnline())
 		{
 			host.Fazer("click Back to Start Screen").Ver("scene Cena Inicial");
-			using (Jogador cliente = NoLobby("cliente").Fazer("key Return", "click Client", "click Online").Ver("Rooms Found: 0"))
+			using (Jogador cliente = Procurando("cliente").Ver("Rooms Found: 0"))
 			{
 				Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 25000));
 			}
@@ -70,7 +70,7 @@ public class LobbyTests
 		// The first host finds 25000 blocked and moves to 25100, which leaves 25000 to the second.
 		using (Jogador primeiro = SalaOnline("25000"))
 		using (Jogador segundo = SalaOnline("", "Sala Dois"))
-		using (Jogador cliente = NoLobby("cliente").Fazer("key Return", "click Client", "click Online"))
+		using (Jogador cliente = Procurando("cliente"))
 		{
 			cliente.Ver("Rooms Found: 2", "\" 848 450 120 50", "button \"Join!\" 970 450", "\" 848 500 120 50", "button \"Join!\" 970 500");
 		}
@@ -80,11 +80,11 @@ public class LobbyTests
 	public void ClienteOnlineEncontraASalaEntraEUmTerceiroAVeCheia()
 	{
 		using (Jogador host = SalaOnline())
-		using (Jogador cliente = Procurando("cliente"))
+		using (Jogador cliente = Procurando("cliente").Ver("Rooms Found: 1", "label \"Sala Um\""))
 		{
 			cliente.Fazer("click Join!").Ver("scene Duelo");
 			host.Ver("scene Duelo");
-			using (Jogador terceiro = NoLobby("terceiro").Fazer("key Return", "click Client", "click Online"))
+			using (Jogador terceiro = Procurando("terceiro"))
 			{
 				terceiro.Ver("label \"Sala Um\"", "label \"Full\"");
 				Assert.DoesNotContain("Join!", terceiro.Tela());
@@ -96,7 +96,7 @@ public class LobbyTests
 	public void PortaBloqueadaLevaOServidorCemPortasAcima()
 	{
 		using (Jogador host = SalaOnline("25000"))
-		using (Jogador cliente = Procurando("cliente"))
+		using (Jogador cliente = Procurando("cliente").Ver("Rooms Found: 1", "label \"Sala Um\""))
 		{
 			Assert.Throws<SocketException>(() => new TcpClient("127.0.0.1", 25000));
 			cliente.Fazer("click Join!").Ver("scene Duelo");
