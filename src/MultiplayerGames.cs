@@ -500,7 +500,7 @@ public class MultiplayerGames : MonoBehaviour
     {
         // The one-second delay lets the name RPCs go through before the scene changes; every new
         // connection schedules another load.
-        Invoke("CarregandoCenaInicial", 1);
+        Invoke("CarregandoCenaAposConexao", 1);
         menu = 12;
     }
 
@@ -508,11 +508,11 @@ public class MultiplayerGames : MonoBehaviour
     {
         // The name goes only to the server, which then sends both names to everyone.
         GetComponent<NetworkView>().RPC("RecebendoNomeJogador", RPCMode.Server, nomeJogador);
-        Invoke("CarregandoCenaInicial", 1);
+        Invoke("CarregandoCenaAposConexao", 1);
         menu = 12;
     }
 
-    void CarregandoCenaInicial()
+    void CarregandoCenaAposConexao()
     {
         Application.LoadLevel(cenaAposConexao);
     }
