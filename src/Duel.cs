@@ -961,7 +961,7 @@ public class Duel : MonoBehaviour {
 				// The inner loop finds the card whose id equals the deck entry. An entry matching
 				// no card draws nothing, but it still takes a grid position.
 				if(a == AllCards.currentDeck[i]) {
-					Rect posicaoFinal = new Rect(this.rectFinal.x + this.rectFinal.width + 30 + (x * 115), Screen.height / 2 - ((180) - y * 200), 105, 170);
+					Rect posicaoFinal = new Rect(this.rectFinal.x + this.rectFinal.width + 30 + (x * 115), Screen.height / 2 - (180 - y * 200), 105, 170);
 
 					if(this.podeJogar) {
 						// Cooldowns are indexed by deck slot i, not by card id, and the array
